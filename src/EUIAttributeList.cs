@@ -73,6 +73,11 @@ namespace Janus.ExtensionUI
 		}
 
 
+		internal EUIObject findObject(string id)
+		{
+			return _members.Find(o => o.CrestronValue != null && o.CrestronValue.Id == id);
+		}
+
 		internal void setProperty(ObjectList prop)
 		{
 			_prop = prop;

@@ -156,11 +156,27 @@ namespace Janus.ExtensionUI
 
         public Crestron.RAD.Common.Interfaces.ExtensionDevice.IOperationResult OnObjectPropertySet<T>(String objectId, String propertyKey, T value)
         {
+            // Finds the object among the members of the lists bound by this definition.
+            EUIObject obj = null;
+            foreach (List<object> attrs in _attributes.Values)
+            {
+                foreach (object attr in attrs)
+                {
+                    if (obj == null && attr is EUIAttributeList)
+                        obj = ((EUIAttributeList)attr).findObject(objectId);
+                }
+            }
+            System.Reflection.FieldInfo field = (obj == null) ? null : obj.GetType().GetField(propertyKey);
+            if (field == null || field.FieldType != typeof(T))
+            {
+                DBG.e("Object " + objectId + " has no field " + propertyKey + " of type " + typeof(T));
+                return null;
+            }
 
-            // Always logs and returns null for any input.
-            DBG.e("ObjectPropertySet UNIMPLEMENTED! " + objectId + ", " + propertyKey + ", " + value + ", " + typeof(T));
-
-            return null;
+            field.SetValue(obj, value);
+            obj.NotifyChanged(propertyKey);
+            return new Crestron.RAD.DeviceTypes.ExtensionDevice.OperationResult(
+                            Crestron.RAD.Common.Interfaces.ExtensionDevice.OperationResultCode.Success);
         }
 
         internal void setDefinitionBuilder(_EUIDefinition defBuilder)

@@ -27,7 +27,7 @@ namespace Janus.ExtensionUI
 
         protected static readonly Dictionary<Type, NumberParser> PARSER_MAP = new Dictionary<Type, NumberParser>();
 
-        protected static readonly Dictionary<Type, ValueAssigner> ASSIGNER_MAP = new Dictionary<Type, ValueAssigner>();
+        protected internal static readonly Dictionary<Type, ValueAssigner> ASSIGNER_MAP = new Dictionary<Type, ValueAssigner>();
 
         protected readonly Debug DBG;
 
@@ -431,7 +431,7 @@ namespace Janus.ExtensionUI
         }
         protected delegate object NumberParser(string s);
 
-        protected delegate void ValueAssigner(ObjectValue ov, string member, object value);
+        protected internal delegate void ValueAssigner(ObjectValue ov, string member, object value);
     }
 
     public class EUIVersion : EUIElement

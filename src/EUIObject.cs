@@ -4,6 +4,7 @@ using Crestron.RAD.Common.Interfaces.Logging;
 using Crestron.RAD.Common.Logging;
 using System;
 using System.Collections.ObjectModel;
+using System.Reflection;
 using Janus.Debug;
 
 namespace Janus.ExtensionUI
@@ -64,8 +65,21 @@ namespace Janus.ExtensionUI
 			_underlyingValue = new ValuePlaceholder(); 
 		}
 
+		/// <summary>
+		/// Copies the named fields (every public field when none is named) into the device value;
+		/// an object not yet in a list has none.
+		/// </summary>
 		public void NotifyChanged(params string[] changedFields)
 		{
+			if (CrestronValue == null)
+				return;
+
+			foreach (FieldInfo field in GetType().GetFields())
+			{
+				if (!field.IsLiteral && EUIElement.ASSIGNER_MAP.ContainsKey(field.FieldType)
+				  && (changedFields.Length == 0 || Array.IndexOf(changedFields, field.Name) >= 0))
+					EUIElement.ASSIGNER_MAP[field.FieldType](CrestronValue, field.Name, field.GetValue(this));
+			}
 		}
 
 		/// <summary>
