@@ -229,9 +229,8 @@ namespace Janus.ExtensionUI
                                 {
                                     ObjectList objList = _owner.CreateList(
                                       new PropertyDefinition(property.Name, property.Name, DevicePropertyType.ObjectList, knownClasses[listType]));
-                                    // The list field must be non-null. A null list here throws
-                                    // instead of producing an empty list.
-                                    foreach(EUIObject listObj in (System.Collections.IEnumerable)property.GetValue(obj))
+                                    // A null list field gives an empty list.
+                                    foreach(EUIObject listObj in (System.Collections.IEnumerable)property.GetValue(obj) ?? new EUIObject[0])
                                     {
                                         ObjectValue listVal = createObject(listObj, knownClasses);
                                         if (listVal == null)
@@ -253,10 +252,9 @@ namespace Janus.ExtensionUI
                                     }
                                     objValue.SetListValue(property.Name, objList);
                                 }
-                                else
+                                // A null nested object is left unset.
+                                else if (property.GetValue(obj) != null)
                                 {
-                                    // A null nested object is passed to createObject, which calls
-                                    // GetType on it and throws.
                                     ObjectValue propValue = createObject((EUIObject)property.GetValue(obj), knownClasses);
                                     if(propValue == null)
                                     {
@@ -377,9 +375,10 @@ namespace Janus.ExtensionUI
 
         internal ClassDefinition createClassDefinition(Type t, _IEUIBinder binder)
         {
-            // A class is only recorded in binder.Classes once all of its fields are processed. A
-            // type that contains itself, directly or through a list, recurses without end.
+            // Recording the class before its fields lets a type that contains itself, directly
+            // or through a list, reuse this definition, and lets createObject find it.
             ClassDefinition cd = _owner.CreateClassDefinition(t.FullName);
+            binder.Classes[t] = cd;
             foreach (var property in t.GetFields())
             {
                 if (property.IsPublic && !property.IsLiteral && !property.IsSpecialName)
@@ -424,9 +423,6 @@ namespace Janus.ExtensionUI
                     }
                 }
             }
-            // Recording the class here lets later fields and createObject reuse this definition
-            // instead of rebuilding it.
-            binder.Classes[t] = cd;
             return cd;
         }
         protected delegate object NumberParser(string s);

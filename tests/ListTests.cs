@@ -17,6 +17,7 @@ namespace Janus.ExtensionUI.Tests
 		public int Year;
 		public List<Track> Tracks = new List<Track>();
 		public Track Single = new Track();
+		public List<Album> Reissues;
 	}
 
 	/// <summary>
@@ -65,6 +66,15 @@ namespace Janus.ExtensionUI.Tests
 
 			_albums.Clear();
 			Assert.Empty(DeviceList.Objects);
+		}
+
+		[Fact]
+		public void AnObjectMayHoldItsOwnTypeAndLeaveObjectsUnset()
+		{
+			var reissue = new Album { Name = "Remaster", Single = null };
+			_albums.AddObject(new Album { Name = "Original", Reissues = new List<Album> { reissue } });
+
+			Assert.Contains("{Name=Remaster, Year=0, Tracks=[], Single=null, Reissues=[]}]}", DeviceList.ToString());
 		}
 
 		[Fact]
