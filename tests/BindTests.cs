@@ -5,7 +5,7 @@ using Xunit;
 namespace Janus.ExtensionUI.Tests
 {
 	/// <summary>
-	/// Job 3: Bind turns attributes into device properties or literals, and actions into commands.
+	/// Bind turns attributes into device properties or literals, and actions into commands.
 	/// </summary>
 	public class BindTests
 	{

@@ -8,8 +8,7 @@ using Xunit;
 namespace Janus.ExtensionUI.Tests
 {
 	/// <summary>
-	/// Jobs 4, 5, 6 and 9: a driver started by the host, writing values and handling what the
-	/// host sends.
+	/// A driver started by the host, writing values and handling what the host sends.
 	/// </summary>
 	public class DriverTests
 	{

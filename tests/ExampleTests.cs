@@ -3,7 +3,7 @@ using Xunit;
 namespace Janus.ExtensionUI.Tests
 {
 	/// <summary>
-	/// Job 10: the example's driver under the stand-in host.
+	/// The example's driver under the stand-in host.
 	/// </summary>
 	public class ExampleTests
 	{

@@ -21,7 +21,7 @@ namespace Janus.ExtensionUI.Tests
 	}
 
 	/// <summary>
-	/// Job 7, lists kept by the driver, and job 8, list object values from the host.
+	/// Lists kept by the driver, and list object values from the host.
 	/// </summary>
 	public class ListTests
 	{

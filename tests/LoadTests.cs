@@ -4,7 +4,7 @@ using Xunit;
 namespace Janus.ExtensionUI.Tests
 {
 	/// <summary>
-	/// Job 1, loading a definition, and job 2, typed controls.
+	/// Loading a definition, and typed controls.
 	/// </summary>
 	public class LoadTests
 	{
