@@ -84,10 +84,10 @@ namespace Janus.ExtensionUI
     public class _EUIButton : _EUIEnabledControl
     {
         #region XML Serialisation 
-/// <summary>
-/// Attribute names passed to the binder. They must match the XmlAttribute names below.
-/// </summary>
-protected const string LABEL_ATTR = "label";
+        /// <summary>
+        /// Attribute names passed to the binder. They must match the XmlAttribute names below.
+        /// </summary>
+        protected const string LABEL_ATTR = "label";
         protected const string ICON_ATTR = "icon";
         protected const string ACTIONPARAMETERS_ATTR = "actionparameters";
         protected const string NAVIGATIONPARAMETERS_ATTR = "navigationparameters";
@@ -180,7 +180,7 @@ protected const string LABEL_ATTR = "label";
     public class _EUIAlert : _EUIElement
     {
         #region XML Serialisation 
-[XmlAttribute]
+        [XmlAttribute]
         public string id;
 
         #endregion
@@ -211,7 +211,7 @@ protected const string LABEL_ATTR = "label";
     public class _EUIConfirmation : _EUIAlert
     {
         #region XML Serialisation 
-protected const string MESSAGELABEL_ATTR = "messagelabel";
+        protected const string MESSAGELABEL_ATTR = "messagelabel";
         protected const string PROCEEDBUTTONLABEL_ATTR = "proceedbuttonlabel";
         protected const string CANCELBUTTONLABEL_ATTR = "cancelbuttonlabel";
         protected const string NAVIGATIONPARAMETERS_ATTR = "navigationparameters";

@@ -12,7 +12,7 @@ namespace Janus.ExtensionUI
     public class _EUISegmentedSlider<T> : _EUIEnabledControl where T : struct, System.IComparable, System.IComparable<T>, System.IConvertible, System.IEquatable<T>, System.IFormattable
     {
         #region XML Serialisation 
-protected const string LABEL_ATTR = "label";
+        protected const string LABEL_ATTR = "label";
         protected const string VALUE_ATTR = "value";
 
         [XmlAttribute("label")]
@@ -54,7 +54,7 @@ protected const string LABEL_ATTR = "label";
     public class _EUICheckbox : _EUIEnabledControl
     {
         #region XML Serialisation 
-protected const string LABEL_ATTR = "label";
+        protected const string LABEL_ATTR = "label";
         protected const string SECONDARYLABEL_ATTR = "secondarylabel";
         protected const string VALUE_ATTR = "value";
 

@@ -100,11 +100,11 @@ namespace Janus.ExtensionUI
         public LayoutControlChoice[] _controlChoices = null;
 
         #region XML Serialisation 
-/// <summary>
-/// Kept out of any generated schema because it only tells the serializer which element name
-/// produced each item.
-/// </summary>
-[XmlType(IncludeInSchema = false)]
+        /// <summary>
+        /// Kept out of any generated schema because it only tells the serializer which element name
+        /// produced each item.
+        /// </summary>
+        [XmlType(IncludeInSchema = false)]
         public enum LayoutControlChoice
         {
             /// <summary>
@@ -251,7 +251,7 @@ namespace Janus.ExtensionUI
     public class _EUIDPad : _EUIEnabledControl
     {
         #region XML Serialisation 
-[XmlAttribute]
+        [XmlAttribute]
         public string buttonpadup;
 
         [XmlAttribute]
