@@ -338,9 +338,9 @@ namespace Janus.ExtensionUI
 
 
     /// <summary>
-    /// Reader for '@valuetype' hints in XML comments. A comment like '<!--@valuetype numeric-->'
-    /// before a tag appends a suffix to the next name read, so the tag deserializes to a type
-    /// like EUIAttribute_numeric or EUIAttribute_text.
+    /// Reader for '@valuetype' hints in XML comments. A comment like '<!--@valuetype double-->'
+    /// before a tag appends a suffix to the next name read, so a raiselowerwithtext tag is read
+    /// as the element raiselowerwithtext_double and deserializes to its double variant.
     /// </summary>
     class TypedXmlReader : XmlTextReader
     {
@@ -368,7 +368,7 @@ namespace Janus.ExtensionUI
                 Match match = TAG_PATTERN.Match(Value);
 
                 // A later hint before any name is read replaces an earlier one; for
-                // '<!--@valuetype numeric-->' the stored suffix is "_numeric".
+                // '<!--@valuetype double-->' the stored suffix is "_double".
                 if (match.Success)
                     _nt.SuffixNext = '_' + match.Groups[1].Value;
             }
